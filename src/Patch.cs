@@ -45,12 +45,12 @@ namespace StopGizmo
             if (__instance?.Faction?.IsPlayerSafe() == true)
             {
                 // 声明本Gizmo
-                Command_Action seg = new Command_Action();
-                seg.defaultLabel = "Stop"; // Gizmo名称
-                seg.defaultDesc = "Stop current activity. If jobs are queued, will proceed to next job."; // Gizmo描述
-                seg.icon = ContentFinder<UnityEngine.Texture2D>.Get("stop"); // Gizmo图标
-                seg.hotKey = KeyBindingDef.Named("StopGizmo_Stop");
-                seg.action = delegate
+                Command_Action stop = new Command_Action();
+                stop.defaultLabel = "Stop"; // Gizmo名称
+                stop.defaultDesc = "Stop current activity. If jobs are queued, will proceed to next job."; // Gizmo描述
+                stop.icon = ContentFinder<UnityEngine.Texture2D>.Get("stop"); // Gizmo图标
+                stop.hotKey = KeyBindingDef.Named("StopGizmo_Stop");
+                stop.action = delegate
                 {
                     // With no job tracker or no current job, pressing Stop does nothing.
                     if (__instance.jobs != null && __instance.jobs.curJob != null)
@@ -59,7 +59,7 @@ namespace StopGizmo
                         __instance.jobs.EndCurrentJob(JobCondition.InterruptForced);
                     }
                 };
-                yield return seg;
+                yield return stop;
             }
         }
     }
